@@ -1,0 +1,35 @@
+/*
+ * After each enable, checks every half second whether the particle system and its children have
+ * finished, then either deactivates or destroys the object.
+ */
+using UnityEngine;
+	using System.Collections;
+
+	[RequireComponent(typeof(ParticleSystem))]
+	public class CFX_AutoDestructShuriken : MonoBehaviour
+	{
+		public bool OnlyDeactivate;
+
+		void OnEnable()
+		{
+			StartCoroutine("CheckIfAlive");
+		}
+
+		IEnumerator CheckIfAlive ()
+		{
+			while(true) 
+			{
+				yield return new WaitForSeconds(0.5f);
+				if(!GetComponent<ParticleSystem>().IsAlive(true))
+				{
+					if(OnlyDeactivate)
+					{
+						this.gameObject.SetActive(false);
+					}
+					else
+						GameObject.Destroy(this.gameObject);
+					break;
+				}
+			}
+		}
+	}
