@@ -5,7 +5,7 @@ using UnityEngine;
 public static class Scenes {
 	public static void Register() {
 		Application.scenes["Title"] = Title;
-		Application.scenes["quest_1_1"] = () => { };
+		Application.scenes["quest_1_1"] = Excavator;
 		Application.scenes["quest_1_2"] = () => { };
 	}
 
@@ -37,6 +37,26 @@ public static class Scenes {
 		var load = Make("LoadScene", 0, 0, 0).AddComponent<LoadScene>();
 		Solid("PowerShovelButton", -2, 0, 0, new Vector3(2, 1, 1)).AddComponent<Button>().onClick = load.PowerShovelScene;
 		Solid("MixerTruckButton", 2, 0, 0, new Vector3(2, 1, 1)).AddComponent<Button>().onClick = load.MixerTruckScene;
+	}
+
+	// both puzzles: the pieces at their home points and scales, their board parts hidden at the middles of their windows
+	static void Puzzle(string board, params (string name, float x, float y, float z, Vector3 scale, float boardX, float boardY)[] pieces) {
+		Camera("PuzzleCamera", 0.2f, 3, -20).AddComponent<PuzzleCamera>();
+		Make("Main Camera", 0.2f, 3, -20).transform.eulerAngles = new Vector3(0, 334, 0);
+		Make(board, 0.2f, 3.3f, 1).AddComponent<Renderer>();
+		foreach (var p in pieces) {
+			Solid(p.name + "_P", p.x, p.y, p.z, p.scale).AddComponent<PuzzleBehaviour>();
+			Make(p.name, p.boardX, p.boardY, 0).AddComponent<Renderer>().enabled = false;
+		}
+		Solid("HomeButton", -3.3f, 5.5f, -10, new Vector3(0.5f, 0.5f, 1));
+	}
+
+	static void Excavator() {
+		Puzzle("Powershovel_bg",
+			("Shovel", 0.6229f, 1.4109f, -10.551f, new Vector3(0.5171412f, 0.557623f, 0.5100805f), -0.50542f, 2.5746f),
+			("Arm_1", 1.2638f, 1.3574f, -10.551f, new Vector3(0.5592958f, 0.6912707f, 0.6406694f), -0.27226f, 3.9224f),
+			("Body", -0.073141f, 1.3294f, -10.551f, new Vector3(0.6316988f, 0.8778146f, 0.7641121f), 0.2741f, 3.1244f),
+			("Cockpit", -0.86938f, 1.3253f, -10.551f, new Vector3(0.5595614f, 0.7667064f, 0.6001464f), 0.99745f, 2.7586f));
 	}
 }
 
