@@ -42,7 +42,7 @@ static void Show() {
 		var position = g.transform.position;
 		text += $", position {position}, screen {Camera.main.WorldToScreenPoint(position)}, scale {g.transform.localScale}, euler {g.transform.eulerAngles}";
 		if (g.animation)
-			text += ", playing " + g.animation.playing;
+			text += ", playing " + (g.animation.playing ?? "nothing");
 		var particles = g.GetComponent<ParticleSystem>();
 		if (particles)
 			text += particles.IsAlive(true) ? ", particles alive" : ", particles done";

@@ -49,6 +49,17 @@ public static class Scenes {
 			Make(p.name, p.boardX, p.boardY, 0).AddComponent<Renderer>().enabled = false;
 		}
 		Solid("HomeButton", -3.3f, 5.5f, -10, new Vector3(0.5f, 0.5f, 1));
+		// the manager shows the firework again, so it is only hidden when done
+		var firework = Effect("CFX_Firework", 2);
+		firework.AddComponent<CFX_ShurikenThreadFix>();
+		firework.AddComponent<CFX_AutoDestructShuriken>().OnlyDeactivate = true;
+		Effect("Tsuchikemuri", 3);
+	}
+
+	static GameObject Effect(string name, float duration) {
+		var g = Make(name, 0.2f, 3, -5);
+		g.AddComponent<ParticleSystem>().duration = duration;
+		return g;
 	}
 
 	static void Excavator() {
@@ -57,6 +68,8 @@ public static class Scenes {
 			("Arm_1", 1.2638f, 1.3574f, -10.551f, new Vector3(0.5592958f, 0.6912707f, 0.6406694f), -0.27226f, 3.9224f),
 			("Body", -0.073141f, 1.3294f, -10.551f, new Vector3(0.6316988f, 0.8778146f, 0.7641121f), 0.2741f, 3.1244f),
 			("Cockpit", -0.86938f, 1.3253f, -10.551f, new Vector3(0.5595614f, 0.7667064f, 0.6001464f), 0.99745f, 2.7586f));
+		Make("powershovel", 0.2f, 3.3f, 0).AddComponent<Animation>();
+		Make("Gamemanager", 0, 0, 0).AddComponent<Gamemanager_1>();
 	}
 }
 

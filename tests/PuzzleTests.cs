@@ -32,4 +32,54 @@ public class PuzzleTests {
 		Play.Click(Play.At("HomeButton"));
 		Assert.Equal("Title", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void ExcavatorEndingRunsOnceAllPiecesArePlaced() {
+		Play.Load("quest_1_1");
+		GameObject board = GameObject.Find("Powershovel_bg"), firework = GameObject.Find("CFX_Firework"), dust = GameObject.Find("Tsuchikemuri");
+		var camera = GameObject.Find("Main Camera").transform;
+		foreach (var part in new[] { "Shovel", "Arm_1", "Body" })
+			Play.Drag(part + "_P", Play.At(part));
+		Play.Wait(1);
+		Assert.True(board.activeSelf);
+		Assert.False(firework.activeSelf);
+		Play.Drag("Cockpit_P", Play.At("Cockpit"));
+		Assert.False(board.activeSelf);
+		Assert.True(firework.activeSelf);
+		Play.Wait(5.5f);
+		Assert.False(firework.activeSelf);
+		Assert.Equal("Take 001", GameObject.Find("powershovel").animation.playing);
+		Assert.True(camera.eulerAngles.y < 320);
+		Assert.False(dust.activeSelf);
+		Play.Wait(6);
+		Assert.True(dust.activeSelf);
+		Assert.True(camera.eulerAngles.y > 334);
+		Play.Wait(3.5f);
+		Assert.Equal("quest_1_1", Application.loadedLevelName);
+		Play.Wait(1);
+		Assert.Equal("Title", Application.loadedLevelName);
+	}
+
+	// the firework's scripts: silent for the frame of enabling, then played; hidden once done
+	[Fact]
+	public void FireworkRestartsAFrameAfterEnablingAndHidesWhenDone() {
+		Application.scenes["firework"] = () => {
+			var g = new GameObject("firework");
+			g.AddComponent<ParticleSystem>().duration = 1;
+			g.AddComponent<CFX_ShurikenThreadFix>();
+			g.AddComponent<CFX_AutoDestructShuriken>().OnlyDeactivate = true;
+		};
+		Play.Load("firework");
+		var firework = GameObject.Find("firework");
+		var particles = firework.GetComponent<ParticleSystem>();
+		Assert.False(particles.enableEmission);
+		Application.Frame(Vector3.zero, false);
+		Assert.True(particles.enableEmission);
+		Assert.True(particles.IsAlive(true));
+		Play.Wait(1);
+		Assert.True(firework.activeSelf);
+		Play.Wait(1);
+		Assert.False(firework.activeSelf);
+		Assert.True(firework);
+	}
 }
