@@ -6,7 +6,7 @@ public static class Scenes {
 	public static void Register() {
 		Application.scenes["Title"] = Title;
 		Application.scenes["quest_1_1"] = Excavator;
-		Application.scenes["quest_1_2"] = () => { };
+		Application.scenes["quest_1_2"] = MixerTruck;
 	}
 
 	static GameObject Make(string name, float x, float y, float z) {
@@ -70,6 +70,20 @@ public static class Scenes {
 			("Cockpit", -0.86938f, 1.3253f, -10.551f, new Vector3(0.5595614f, 0.7667064f, 0.6001464f), 0.99745f, 2.7586f));
 		Make("powershovel", 0.2f, 3.3f, 0).AddComponent<Animation>();
 		Make("Gamemanager", 0, 0, 0).AddComponent<Gamemanager_1>();
+	}
+
+	static void MixerTruck() {
+		Puzzle("Mixertruck_bg",
+			("MT_1", 1.198f, 1.4109f, -10, new Vector3(0.6510102f, 0.4278834f, 0.6421219f), -0.11331f, 2.9018f),
+			("MT_2", 0.54539f, 1.3574f, -10, new Vector3(0.4450996f, 0.6296847f, 0.5835915f), 1.12f, 3.8128f),
+			("MT_3", -0.78554f, 1.416f, -10, new Vector3(0.8691154f, 0.4571949f, 0.7641121f), 0.44272f, 4.4361f),
+			("MT_4", -0.06589f, 1.2645f, -10, new Vector3(0.5595614f, 0.5039386f, 0.6001464f), -0.27758f, 3.6508f));
+		Make("concrete_mixer", 0.2f, 3.3f, 0).AddComponent<Renderer>();
+		Effect("ConcreteParticle", 5);
+		var node = Make("MovieCameraNode", 0.2f, 3, -20);
+		node.AddComponent<Animator>();
+		node.AddComponent<Animation>();
+		Make("Gamemanager", 0, 0, 0).AddComponent<Gamemanager_2>();
 	}
 }
 

@@ -60,6 +60,26 @@ public class PuzzleTests {
 		Assert.Equal("Title", Application.loadedLevelName);
 	}
 
+	[Fact]
+	public void MixerTruckEndingRunsOnceAllPiecesArePlaced() {
+		Play.Load("quest_1_2");
+		GameObject board = GameObject.Find("Mixertruck_bg"), firework = GameObject.Find("CFX_Firework"), concrete = GameObject.Find("ConcreteParticle");
+		var node = GameObject.Find("MovieCameraNode");
+		foreach (var part in new[] { "MT_1", "MT_2", "MT_3", "MT_4" })
+			Play.Drag(part + "_P", Play.At(part));
+		Assert.False(board.activeSelf);
+		Assert.True(firework.activeSelf);
+		Assert.False(concrete.activeSelf);
+		Play.Wait(5.5f);
+		Assert.False(firework.activeSelf);
+		Assert.True(concrete.activeSelf);
+		Assert.Equal("MTAnimation", node.animation.playing);
+		Play.Wait(9.5f);
+		Assert.Equal("quest_1_2", Application.loadedLevelName);
+		Play.Wait(1);
+		Assert.Equal("Title", Application.loadedLevelName);
+	}
+
 	// the firework's scripts: silent for the frame of enabling, then played; hidden once done
 	[Fact]
 	public void FireworkRestartsAFrameAfterEnablingAndHidesWhenDone() {
