@@ -7,6 +7,7 @@ public static class Scenes {
 		Application.scenes["Title"] = Title;
 		Application.scenes["quest_1_1"] = Excavator;
 		Application.scenes["quest_1_2"] = MixerTruck;
+		Application.scenes["CFX_Demo"] = Demo;
 	}
 
 	static GameObject Make(string name, float x, float y, float z) {
@@ -84,6 +85,25 @@ public static class Scenes {
 		node.AddComponent<Animator>();
 		node.AddComponent<Animation>();
 		Make("Gamemanager", 0, 0, 0).AddComponent<Gamemanager_2>();
+	}
+
+	// the effect scripts that the game's scenes don't use
+	static void Demo() {
+		var centre = Make("Centre", 0, 0, 0);
+		Camera("Camera", 0, 0, -10).AddComponent<CFX_Demo_RotateCamera>().rotationCenter = centre.transform;
+		var effects = Make("Effects", 0, 0, 0);
+		effects.AddComponent<CFX_AutodestructWhenNoChildren>();
+		for (int i = 1; i <= 3; i++) {
+			var effect = Make("Effect_" + i, 0, 0, 0);
+			effect.transform.parent = effects.transform;
+			effect.AddComponent<ParticleSystem>().duration = 2 * i;
+			effect.AddComponent<CFX_AutoDestructShuriken>();
+			effect.AddComponent<CFX_Demo_RandomDir>();
+			var move = effect.AddComponent<CFX_Demo_RandomDirectionTranslate>();
+			move.speed = 1;
+			move.gravity = i == 3;
+			effect.AddComponent<CFX_AutoRotate>().rotation = new Vector3(0, 90 * i, 0);
+		}
 	}
 }
 
