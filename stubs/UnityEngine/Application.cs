@@ -41,7 +41,7 @@ namespace UnityEngine {
 				Send(pressed, "OnMouseDown");
 			} else if (button)
 				Send(pressed, "OnMouseDrag");
-			foreach (var b in GameObject.scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList()) {
+			foreach (var b in GameObject.scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList()) {
 				if (!b.gameObject.activeSelf)
 					continue;
 				if (!b.started) {
