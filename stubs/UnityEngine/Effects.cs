@@ -16,7 +16,7 @@ namespace UnityEngine {
 
 	public class Animator : Behaviour { }
 
-	// plays for duration seconds from when its object is enabled, or from Play
+	// plays for duration seconds from when its object is enabled, or from Play; silent while its object is inactive
 	public class ParticleSystem : Component {
 		public float duration;
 		public bool enableEmission = true;
@@ -28,7 +28,7 @@ namespace UnityEngine {
 
 		ParticleSystem[] Systems(bool withChildren) => withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this };
 
-		public bool IsAlive(bool withChildren) => Systems(withChildren).Any(p => Time.time < p.start + p.duration);
+		public bool IsAlive(bool withChildren) => Systems(withChildren).Any(p => p.gameObject.activeSelf && Time.time < p.start + p.duration);
 
 		public void Play(bool withChildren) {
 			foreach (var p in Systems(withChildren))
