@@ -77,7 +77,7 @@ public class Gamemanager_2 : MonoBehaviour {
 	//カメラのアニメーションをスタート
 	public void AnimStart(){
 		//animationスタート
-		mtCameraObj.gameObject.animation.Play("MTAnimation");
+		mtCameraObj.animation.Play("MTAnimation");
 	}
 
 	void Update () {

@@ -34,7 +34,6 @@ namespace UnityEngine {
 			transform = AddComponent<Transform>();
 		}
 
-		public GameObject gameObject => this;
 		public Renderer renderer => GetComponent<Renderer>();
 		public Animation animation => GetComponent<Animation>();
 		public Camera camera => GetComponent<Camera>();
