@@ -131,7 +131,7 @@ public class PuzzleBehaviour : MonoBehaviour {
 					
 				}
 				else
-					gameObject.transform.position = new Vector3(1.198f, 1.4109f,-10f);;
+					gameObject.transform.position = new Vector3(1.198f, 1.4109f,-10f);
 			}
 
 			//MT_2
@@ -147,7 +147,7 @@ public class PuzzleBehaviour : MonoBehaviour {
 					
 				}
 				else
-					gameObject.transform.position = new Vector3(0.54539f, 1.3574f,-10f);;
+					gameObject.transform.position = new Vector3(0.54539f, 1.3574f,-10f);
 			}
 
 			//MT_3
@@ -163,7 +163,7 @@ public class PuzzleBehaviour : MonoBehaviour {
 					
 				}
 				else
-					gameObject.transform.position = new Vector3(-0.78554f, 1.416f,-10f);;
+					gameObject.transform.position = new Vector3(-0.78554f, 1.416f,-10f);
 			}
 
 			//MT_4
@@ -179,7 +179,7 @@ public class PuzzleBehaviour : MonoBehaviour {
 					
 				}
 				else
-					gameObject.transform.position = new Vector3(-0.06589f, 1.2645f,-10f);;
+					gameObject.transform.position = new Vector3(-0.06589f, 1.2645f,-10f);
 			}
 
 		}
